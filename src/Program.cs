@@ -4,6 +4,7 @@ using BelroRio.MainElementWindows;
 using System;
 using System.Threading;
 using System.Windows.Forms;
+using Activator = BelroRio.DataTools.Activation.Activator;
 
 namespace BelroRio
 {

@@ -98,8 +98,8 @@ namespace BelroRio.DataTools
 
             BinaryFormatter bFormat = new BinaryFormatter();
             bFormat.Binder = new IndexBinder();
-            FileStream lmIndexReader = new FileStream(AppDomain.CurrentDomain.BaseDirectory + "\\Libraries\\" + libraryName + "LM.bin", FileMode.Open, FileAccess.Read);
-            FileStream mIndexReader = new FileStream(AppDomain.CurrentDomain.BaseDirectory + "\\Libraries\\" + libraryName + "M.bin", FileMode.Open, FileAccess.Read);
+            FileStream lmIndexReader = new FileStream(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Libraries", libraryName + "LM.bin"), FileMode.Open, FileAccess.Read);
+            FileStream mIndexReader = new FileStream(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Libraries", libraryName + "M.bin"), FileMode.Open, FileAccess.Read);
              
             this.fileLengthMap = bFormat.Deserialize(lmIndexReader) as Dictionary<string, long>;            
             this.filePositionMap=bFormat.Deserialize(mIndexReader) as Dictionary<string, long>;                                
@@ -113,7 +113,7 @@ namespace BelroRio.DataTools
 
         public byte[] getFile(string name)
         {
-            FileStream reader = new FileStream(AppDomain.CurrentDomain.BaseDirectory + "\\Libraries\\" + libraryName + ".bin", FileMode.Open, FileAccess.Read, FileShare.Read);
+            FileStream reader = new FileStream(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Libraries", libraryName + ".bin"), FileMode.Open, FileAccess.Read, FileShare.Read);
             
             reader.Position = filePositionMap[name];
                 

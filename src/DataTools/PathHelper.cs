@@ -7,16 +7,16 @@ namespace BelroRio.DataTools
     {
         public static string getNextChildPath(string parentFolderName, string childFolderName)
         {
-            DirectoryInfo pathInfo = new DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\BelroRio\\" + parentFolderName);
+            DirectoryInfo pathInfo = new DirectoryInfo(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "BelroRio", parentFolderName));
             if (!pathInfo.Exists)
                 pathInfo.Create();
             int num=pathInfo.GetDirectories().Length +1;
-            var childDir = new DirectoryInfo(pathInfo.FullName + "\\" + childFolderName + num);
+            var childDir = new DirectoryInfo(Path.Combine(pathInfo.FullName, childFolderName + num));
 
             while (childDir.Exists)
             {
                 num = num + 1;
-                childDir = new DirectoryInfo(pathInfo.FullName + "\\" + childFolderName + num);
+                childDir = new DirectoryInfo(Path.Combine(pathInfo.FullName, childFolderName + num));
 
             }
 

@@ -99,7 +99,7 @@ namespace BelroRio.Generators {
             
             string nextFolder = PathHelper.getNextChildPath("Etichete", "Eticheta");
 
-            original.Save(nextFolder + @"\Eticheta.jpg", ImageFormat.Jpeg);
+            original.Save(Path.Combine(nextFolder, "Eticheta.jpg"), ImageFormat.Jpeg);
 
             // Set last, so it stays null if saving throws.
             imageLocation = new DirectoryInfo(nextFolder);
