@@ -1,4 +1,6 @@
 using System;
+using System.ComponentModel;
+using System.Diagnostics;
 using System.IO;
 
 namespace BelroRio.DataTools
@@ -22,6 +24,21 @@ namespace BelroRio.DataTools
 
             childDir.Create();
             return childDir.FullName;
+        }
+
+        /// <summary>
+        /// Shows a result folder in the system's file browser. Where no program opens folders
+        /// (Mono on Linux starts none), the folder is left closed and the job goes on.
+        /// </summary>
+        public static void openFolder(string folder)
+        {
+            try
+            {
+                Process.Start(folder);
+            }
+            catch (Win32Exception)
+            {
+            }
         }
     }
 }

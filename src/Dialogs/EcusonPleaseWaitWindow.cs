@@ -1,8 +1,8 @@
 using System;
 using System.ComponentModel;
-using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
+using BelroRio.DataTools;
 using BelroRio.Generators;
 
 namespace BelroRio.Dialogs
@@ -29,7 +29,7 @@ namespace BelroRio.Dialogs
         private void EcusonGenerator_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             if (e.Error != null) MessageBox.Show("Error: " + e.Error.Message);
-            else Process.Start(ecusonGenerator.currentFolderName);
+            else PathHelper.openFolder(ecusonGenerator.currentFolderName);
             this.Close();
         }
     }

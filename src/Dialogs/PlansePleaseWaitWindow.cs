@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
-using System.Diagnostics;
 using System.Windows.Forms;
+using BelroRio.DataTools;
 using BelroRio.Generators;
 
 namespace BelroRio.Dialogs
@@ -28,7 +28,7 @@ namespace BelroRio.Dialogs
         private void PlanseGenerator_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             if (e.Error != null) MessageBox.Show("Error: " + e.Error.Message);
-            else Process.Start(planseGenerator.currentFolderName);
+            else PathHelper.openFolder(planseGenerator.currentFolderName);
             this.Close();
         }
     }

@@ -1,8 +1,8 @@
 using System;
 using System.ComponentModel;
-using System.Diagnostics;
 using System.Windows.Forms;
 
+using BelroRio.DataTools;
 using BelroRio.Generators;
 
 namespace BelroRio.MainElementWindows
@@ -53,7 +53,7 @@ namespace BelroRio.MainElementWindows
                 MessageBox.Show("Error: " + e.Error.Message);
                 return;
             }
-            Process.Start(etichetaGenerator.imageLocation.FullName);
+            PathHelper.openFolder(etichetaGenerator.imageLocation.FullName);
             this.Close();
         }
 

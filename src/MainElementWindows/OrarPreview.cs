@@ -86,7 +86,6 @@ namespace BelroRio.MainElementWindows
             // ignored until then.
             if (!orarGeneratorTaskCompleted) return;
                 string folderLocation = PathHelper.getNextChildPath("Orare", "Orar");
-                Process filePath;
 
                 try
                 {
@@ -100,7 +99,7 @@ namespace BelroRio.MainElementWindows
 
                 // The folder is opened even when saving fails; the error box has already been
                 // shown by then.
-                filePath = Process.Start(folderLocation);
+                PathHelper.openFolder(folderLocation);
             DataToPhp(lessons, times);
             
         }
