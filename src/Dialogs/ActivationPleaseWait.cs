@@ -1,10 +1,13 @@
+using System;
+using System.ComponentModel;
 using System.Windows.Forms;
+using BelroRio.DataTools;
 
 namespace BelroRio.Dialogs
 {
     /// <summary>
-    /// A plain "please wait" window. The generator windows reuse its look and only add the work
-    /// they wait for.
+    /// A plain "please wait" window. The generator windows reuse it and wait on their worker
+    /// through waitFor.
     /// </summary>
     public class ActivationPleaseWait : Form
     {
@@ -17,6 +20,21 @@ namespace BelroRio.Dialogs
         public ActivationPleaseWait()
         {
             this.InitializeComponent();
+        }
+
+        /// <summary>
+        /// Starts the worker when the window loads. When it completes, an error is shown, or else
+        /// the folder it names is opened; then the window closes.
+        /// </summary>
+        protected void waitFor(BackgroundWorker worker, Func<string> resultFolder)
+        {
+            worker.RunWorkerCompleted += (sender, e) =>
+            {
+                if (e.Error != null) MessageBox.Show("Error: " + e.Error.Message);
+                else PathHelper.openFolder(resultFolder());
+                this.Close();
+            };
+            this.Load += (sender, e) => worker.RunWorkerAsync();
         }
 
         protected override void Dispose(bool disposing)

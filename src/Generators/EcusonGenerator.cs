@@ -124,11 +124,13 @@ namespace BelroRio.Generators
 
             // Index 0 is the empty theme entry, so an overlay is drawn only for a named theme; the
             // file name joins the index and name, for example "3ARICI-ECUSON.PNG".
+            Image themeImage = null;
             if (themeIndex >= 1)
             {
                 LibraryReader customLibrary = new LibraryReader("custom");
                 Graphics graphics = Graphics.FromImage(original);
-                graphics.DrawImage(customLibrary.getImage(themeIndex + themeName + "-ECUSON.PNG"), 0, 0);
+                themeImage = customLibrary.getImage(themeIndex + themeName + "-ECUSON.PNG");
+                graphics.DrawImage(themeImage, 0, 0);
             }
             string folderLocation = PathHelper.getNextChildPath("Ecusoane", "Ecusoane");
 
@@ -185,9 +187,9 @@ namespace BelroRio.Generators
                     }
 
                     count++;
-                    // A fresh template does not get the theme overlay, so only the first page
-                    // shows it.
+                    // A fresh template gets the theme overlay too, so every page shows it.
                     original = LibraryReader.ByteArrayToImage(originalEcusoaneA4);
+                    if (themeImage != null) Graphics.FromImage(original).DrawImage(themeImage, 0, 0);
                 }
             }
 
