@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using BelroRio.DataTools;
 using BelroRio.DataTools.Activation;
 using BelroRio.MainElementWindows;
@@ -75,14 +76,14 @@ namespace BelroRio.Tests
             Type[] kinds = { typeof(EcusonCreator), typeof(EtichetaCreator), typeof(OrarCreator), typeof(PlansaCreator) };
             for (int i = 0; i < buttons.Length; i++)
             {
-                Find<System.Windows.Forms.Button>(main, buttons[i]).PerformClick();
-                Find<System.Windows.Forms.Button>(main, buttons[i]).PerformClick();
-                var open = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.GetType() == kinds[i]).ToList();
+                Find<Button>(main, buttons[i]).PerformClick();
+                Find<Button>(main, buttons[i]).PerformClick();
+                var open = Application.OpenForms.Cast<Form>().Where(f => f.GetType() == kinds[i]).ToList();
                 Assert.Single(open);
 
                 open[0].Close();
-                Find<System.Windows.Forms.Button>(main, buttons[i]).PerformClick();
-                var reopened = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Single(f => f.GetType() == kinds[i]);
+                Find<Button>(main, buttons[i]).PerformClick();
+                var reopened = Application.OpenForms.Cast<Form>().Single(f => f.GetType() == kinds[i]);
                 Assert.NotSame(open[0], reopened);
             }
         }
