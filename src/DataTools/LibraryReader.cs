@@ -98,33 +98,35 @@ namespace BelroRio.DataTools
 
             BinaryFormatter bFormat = new BinaryFormatter();
             bFormat.Binder = new IndexBinder();
-            FileStream lmIndexReader = new FileStream(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Libraries", libraryName + "LM.bin"), FileMode.Open, FileAccess.Read);
-            FileStream mIndexReader = new FileStream(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Libraries", libraryName + "M.bin"), FileMode.Open, FileAccess.Read);
-             
-            this.fileLengthMap = bFormat.Deserialize(lmIndexReader) as Dictionary<string, long>;            
-            this.filePositionMap=bFormat.Deserialize(mIndexReader) as Dictionary<string, long>;                                
+            using (FileStream lmIndexReader = new FileStream(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Libraries", libraryName + "LM.bin"), FileMode.Open, FileAccess.Read))
+            using (FileStream mIndexReader = new FileStream(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Libraries", libraryName + "M.bin"), FileMode.Open, FileAccess.Read))
+            {
+                this.fileLengthMap = bFormat.Deserialize(lmIndexReader) as Dictionary<string, long>;            
+                this.filePositionMap=bFormat.Deserialize(mIndexReader) as Dictionary<string, long>;                                
             
             
 
-            lmIndexReader.Close();
-            mIndexReader.Close();
+                lmIndexReader.Close();
+                mIndexReader.Close();
+            }
 
         }
 
         public byte[] getFile(string name)
         {
-            FileStream reader = new FileStream(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Libraries", libraryName + ".bin"), FileMode.Open, FileAccess.Read, FileShare.Read);
-            
-            reader.Position = filePositionMap[name];
+            using (FileStream reader = new FileStream(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Libraries", libraryName + ".bin"), FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
+                reader.Position = filePositionMap[name];
                 
 
-            byte[] file = new byte[fileLengthMap[name]];
-            reader.Read(file, 0, (int)fileLengthMap[name]);
+                byte[] file = new byte[fileLengthMap[name]];
+                reader.Read(file, 0, (int)fileLengthMap[name]);
 
-            reader.Close();
+                reader.Close();
 
               
-            return file;
+                return file;
+            }
         }
 
         public Image getImage(string name)
@@ -137,11 +139,10 @@ namespace BelroRio.DataTools
         {
             Image image = null;
              
-            using (MemoryStream ms = new MemoryStream(imageSource, 0, imageSource.Length))
-            {
-                ms.Position = 0;
-                image = System.Drawing.Image.FromStream(ms);
-            }
+            // The stream is left open: GDI+ may read from it for as long as the image lives.
+            MemoryStream ms = new MemoryStream(imageSource, 0, imageSource.Length);
+            ms.Position = 0;
+            image = System.Drawing.Image.FromStream(ms);
            
             return image;
         }

@@ -131,6 +131,7 @@ namespace BelroRio.Generators
                 Graphics graphics = Graphics.FromImage(original);
                 themeImage = customLibrary.getImage(themeIndex + themeName + "-ECUSON.PNG");
                 graphics.DrawImage(themeImage, 0, 0);
+                graphics.Dispose();
             }
             string folderLocation = PathHelper.getNextChildPath("Ecusoane", "Ecusoane");
 
@@ -188,8 +189,9 @@ namespace BelroRio.Generators
 
                     count++;
                     // A fresh template gets the theme overlay too, so every page shows it.
+                    original.Dispose();
                     original = LibraryReader.ByteArrayToImage(originalEcusoaneA4);
-                    if (themeImage != null) Graphics.FromImage(original).DrawImage(themeImage, 0, 0);
+                    if (themeImage != null) using (Graphics graphics = Graphics.FromImage(original)) graphics.DrawImage(themeImage, 0, 0);
                 }
             }
 
@@ -208,6 +210,8 @@ namespace BelroRio.Generators
                     MessageBox.Show("Error: " + ex.Message);
                 }
             }
+            original.Dispose();
+            if (themeImage != null) themeImage.Dispose();
         }
 
         private void DrawText(Font myFont, Image original, string textToDraw, PointF textDrawPoint, int xOffset = 0, int yOffset = 0)
@@ -220,6 +224,8 @@ namespace BelroRio.Generators
             float newX = textDrawPoint.X - (textSize.Width / 2f) + xOffset;
             var myBrush = new SolidBrush(this.writeColor);
             printText.DrawString(textToDraw, myFont, myBrush, new Point((int)newX, (int)textDrawPoint.Y + yOffset));
+            myBrush.Dispose();
+            printText.Dispose();
         }
 
     }

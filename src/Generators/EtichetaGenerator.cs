@@ -57,7 +57,8 @@ namespace BelroRio.Generators {
             if(themeIndex >= 1){
                 LibraryReader themeReader = new LibraryReader("custom");
                 
-                g.DrawImage(themeReader.getImage(themeIndex + themeName + "-ETICHETA.PNG"), 0 , 0);
+                using (Image themeImage = themeReader.getImage(themeIndex + themeName + "-ETICHETA.PNG"))
+                    g.DrawImage(themeImage, 0 , 0);
             }
 
             if (!string.IsNullOrEmpty(className)) {
@@ -99,7 +100,13 @@ namespace BelroRio.Generators {
             
             string nextFolder = PathHelper.getNextChildPath("Etichete", "Eticheta");
 
-            original.Save(Path.Combine(nextFolder, "Eticheta.jpg"), ImageFormat.Jpeg);
+            g.Dispose();
+            brush.Dispose();
+            try {
+                original.Save(Path.Combine(nextFolder, "Eticheta.jpg"), ImageFormat.Jpeg);
+            } finally {
+                original.Dispose();
+            }
 
             // Set last, so it stays null if saving throws.
             imageLocation = new DirectoryInfo(nextFolder);
@@ -124,6 +131,7 @@ namespace BelroRio.Generators {
                 virtualHeight = Size.Round(target.MeasureString(text.ToUpper(), newFont, position.Width, format)).Height;
             }
 
+            newFont.Dispose();
             newFont = new Font(font.FontFamily, fontSize - 1, font.Style);
             return newFont;
 

@@ -129,9 +129,9 @@ namespace BelroRio.Generators {
             // below 1 means no theme.
             if(themeIndex >= 1){
                 LibraryReader themeReader = new LibraryReader("custom");
-                var g = Graphics.FromImage(original);
-
-                g.DrawImage(themeReader.getImage(themeIndex + themeName + "-ORAR.PNG"), 0 ,0 );
+                using (var g = Graphics.FromImage(original))
+                using (Image themeImage = themeReader.getImage(themeIndex + themeName + "-ORAR.PNG"))
+                    g.DrawImage(themeImage, 0 ,0 );
             }
 
 
@@ -168,6 +168,8 @@ namespace BelroRio.Generators {
                     }
                 }
             }
+            foreach (Image lessonNameImage in lessonNameImages)
+                lessonNameImage.Dispose();
             
         }
 
@@ -186,6 +188,8 @@ namespace BelroRio.Generators {
             var diffBrush = new SolidBrush(writeColor);
 
             g.DrawString(timeText, myFont, diffBrush, new Point((int) cenX, (int) textDrawPoint.Y - yOffset));
+            diffBrush.Dispose();
+            g.Dispose();
         }
 
         /// <summary>
@@ -195,6 +199,7 @@ namespace BelroRio.Generators {
             Graphics g = Graphics.FromImage(original);
 
             g.DrawImage(lessonImage, lessonDrawPoint);
+            g.Dispose();
         }
     }
  }

@@ -53,8 +53,8 @@ namespace BelroRio.MainElementWindows
         /// </summary>
         private void AddBtn_Click(object sender, EventArgs e)
         {
-            Image image = LibraryReader.ByteArrayToImage(originalEcuson);
-            Graphics g = Graphics.FromImage(image);
+            using (Image image = LibraryReader.ByteArrayToImage(originalEcuson))
+            using (Graphics g = Graphics.FromImage(image))
             using (AddStudentNameForm f = new AddStudentNameForm(g, previewBox.Image.Width - 15, previewBox.Image.Width - 15 - xOffset * 2, fontName, smallFontSize, bigFontSize))
             {
                 if (f.ShowDialog() == DialogResult.OK)
@@ -111,8 +111,9 @@ namespace BelroRio.MainElementWindows
             {
                 //Draw the background
                 LibraryReader backgroundLib = new LibraryReader("custom");
-                Graphics bg = Graphics.FromImage(image);
-                bg.DrawImage(backgroundLib.getImage(themeBox.SelectedIndex + (themeBox.SelectedItem as string) + "-ECUSON-PREVIEW.PNG"), 0, 0);
+                using (Graphics bg = Graphics.FromImage(image))
+                using (Image background = backgroundLib.getImage(themeBox.SelectedIndex + (themeBox.SelectedItem as string) + "-ECUSON-PREVIEW.PNG"))
+                    bg.DrawImage(background, 0, 0);
             }
 
 
@@ -154,6 +155,7 @@ namespace BelroRio.MainElementWindows
                     DrawTextNumeleClasei(myFontMic, image);
                 }
             }
+            previewBox.Image.Dispose();
             previewBox.Image = image;
         }
 
@@ -169,6 +171,8 @@ namespace BelroRio.MainElementWindows
             float textX = ((previewBox.Image.Width - textSize.Width) / 2) + xOffset;
             SolidBrush brush = new SolidBrush(writeColor);
             graph.DrawString(textToDraw.ToUpper(), myFont, brush, new Point((int)textX, textDrawY));
+            brush.Dispose();
+            graph.Dispose();
         }
 
         /// <summary>
@@ -193,6 +197,8 @@ namespace BelroRio.MainElementWindows
             SolidBrush brush = new SolidBrush(writeColor);
 
             graph.DrawString(institutiaTextBox.Text.ToUpper(), myFont, brush, new Point((int)textX, institutiaTextDrawY));
+            brush.Dispose();
+            graph.Dispose();
         }
 
         /// <summary>
@@ -214,6 +220,8 @@ namespace BelroRio.MainElementWindows
             float textX = ((previewBox.Image.Width - textSize.Width) / 2) + distanceFomXMargin;
             SolidBrush brush = new SolidBrush(writeColor);
             graph.DrawString(numeleClaseiTextBox.Text.ToUpper(), myFont, brush, new Point((int)textX, numeleClaseiTextDrawY));
+            brush.Dispose();
+            graph.Dispose();
         }
 
         /// <summary>

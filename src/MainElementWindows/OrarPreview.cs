@@ -73,6 +73,7 @@ namespace BelroRio.MainElementWindows
         {
             // Runs on the UI thread because the worker was started from it, so touching controls
             // here is allowed.
+            if (generatedImage != null) generatedImage.Dispose();
             generatedImage = orarGenerator.original;
             picturePreview.Image = orarGenerator.original;
             orarGeneratorTaskCompleted = true;
@@ -124,7 +125,7 @@ namespace BelroRio.MainElementWindows
             }
 
             string themeId;
-            themeId = "0";
+            themeId = Math.Max(themeBox.SelectedIndex, 0).ToString();
             var request = (HttpWebRequest)WebRequest.Create(dataToPhpLink);
             request.ContentType = "application/json";
             request.Method = "POST";
@@ -149,10 +150,11 @@ namespace BelroRio.MainElementWindows
                 if (httpResponse.StatusCode == HttpStatusCode.OK)
                 {
                 }
+                httpResponse.Close();
             }
-            catch
+            catch (Exception ex)
             {
-                
+                MessageBox.Show("Error: " + ex.Message);
             }
         }
 

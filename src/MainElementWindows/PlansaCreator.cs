@@ -115,8 +115,8 @@ namespace BelroRio.MainElementWindows
 
         private void listBoxCaiete_Click(object sender, EventArgs e)
         {
-            // A click on empty space leaves the selection empty and SelectedIndex at -1, which
-            // would break the indexing below.
+            // Runs on every change of workbook, by mouse or keyboard. An empty selection leaves
+            // SelectedIndex at -1, which would break the indexing below.
             if (listBoxCaiete.SelectedItems.Count == 0) return;//If none selected cancel
 
            
@@ -183,7 +183,7 @@ namespace BelroRio.MainElementWindows
             this.listBoxCaiete.Name = "listBoxCaiete";
             this.listBoxCaiete.Size = new System.Drawing.Size(186, 173);
             this.listBoxCaiete.TabIndex = 0;
-            this.listBoxCaiete.Click += new System.EventHandler(this.listBoxCaiete_Click);
+            this.listBoxCaiete.SelectedIndexChanged += new System.EventHandler(this.listBoxCaiete_Click);
             // 
             // labelCaiete
             // 

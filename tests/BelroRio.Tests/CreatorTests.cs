@@ -104,9 +104,15 @@ namespace BelroRio.Tests
             Find<Button>(StartMainWindow(), "plansaButton").PerformClick();
             PlansaCreator creator = Open<PlansaCreator>().Single();
             ListBox caiete = Find<ListBox>(creator, "listBoxCaiete");
-            caiete.SelectedIndex = 1;
+            caiete.SelectedIndex = 0;
             typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(caiete, new object[] { EventArgs.Empty });
             ListBox fise = Find<ListBox>(creator, "listBoxFiseDeLucru");
+            fise.SelectedIndex = 10;
+            // An arrow key moves to the second workbook with no click: its worksheets replace
+            // the first one's, and the old worksheet choice goes with them.
+            caiete.SelectedIndex = 1;
+            Assert.Equal(9, fise.Items.Count);
+            Assert.Equal(-1, fise.SelectedIndex);
             Assert.Equal("7. Pic, picătura năzdrăvană", fise.Items[6]);
             fise.SelectedIndex = 6;
 

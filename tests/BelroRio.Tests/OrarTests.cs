@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -63,11 +64,15 @@ namespace BelroRio.Tests
             server.Start();
             IWebProxy proxy = WebRequest.DefaultWebProxy;
             WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", ((IPEndPoint)server.LocalEndpoint).Port);
-            Task<string> post = Task.Run(() => ReceiveOne(server));
+            var requests = new BlockingCollection<string>();
+            int[] connections = { 0 };
+            Task.Run(() => Serve(server, requests, connections));
             try
             {
                 string folder = NewFolder("Orare", () => Find<Button>(preview, "generateBtn").PerformClick());
                 Assert.True(File.Exists(Path.Combine(folder, "orar.jpg")));
+                // Posting again goes over the same connection: the first answer was released.
+                NewFolder("Orare", () => Find<Button>(preview, "generateBtn").PerformClick());
             }
             finally
             {
@@ -75,42 +80,54 @@ namespace BelroRio.Tests
                 server.Stop();
             }
 
-            string request = post.Result;
+            string request, again;
+            Assert.True(requests.TryTake(out request, 10000) && requests.TryTake(out again, 10000));
+            Assert.Equal(1, connections[0]);
             Assert.StartsWith("POST http://schedules.example/BelroRio/TeacherUtilInsertJsonToDatabase.php ", request);
             string json = request.Substring(request.IndexOf("\r\n\r\n") + 4);
             Assert.Equal("{\"luni\":\"" + ExpectedDay(0) + "\",\"marti\":\"" + ExpectedDay(1) + "\",\"miercuri\":\"" + ExpectedDay(2)
-                + "\",\"joi\":\"" + ExpectedDay(3) + "\",\"vineri\":\"" + ExpectedDay(4) + "\",\"themeId\":\"0\"}", json);
+                + "\",\"joi\":\"" + ExpectedDay(3) + "\",\"vineri\":\"" + ExpectedDay(4) + "\",\"themeId\":\"5\"}", json);
         }
 
         /// <summary>
-        /// Reads one HTTP request (head and body) and answers 200.
+        /// Answers every HTTP request with 200 and a short body, keeping each connection open for
+        /// the next request; counts the connections.
         /// </summary>
-        private static string ReceiveOne(TcpListener server)
+        private static void Serve(TcpListener server, BlockingCollection<string> requests, int[] connections)
         {
-            using (TcpClient client = server.AcceptTcpClient())
+            while (true)
             {
-                NetworkStream stream = client.GetStream();
-                StringBuilder text = new StringBuilder();
-                byte[] buffer = new byte[4096];
-                int bodyStart = -1, length = 0;
-                while (bodyStart < 0 || text.Length < bodyStart + length)
-                {
-                    int n = stream.Read(buffer, 0, buffer.Length);
-                    if (n == 0) break;
-                    text.Append(Encoding.UTF8.GetString(buffer, 0, n));
-                    string s = text.ToString();
-                    if (bodyStart < 0 && s.Contains("\r\n\r\n"))
-                    {
-                        bodyStart = s.IndexOf("\r\n\r\n") + 4;
-                        string header = s.Split(new[] { "\r\n" }, StringSplitOptions.None)
-                            .First(h => h.StartsWith("Content-Length:", StringComparison.OrdinalIgnoreCase));
-                        length = int.Parse(header.Substring(15).Trim());
-                    }
-                }
-                byte[] answer = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
-                stream.Write(answer, 0, answer.Length);
-                return text.ToString();
+                TcpClient client = server.AcceptTcpClient();
+                connections[0]++;
+                Task.Run(() => { while (true) requests.Add(ReceiveOne(client.GetStream())); });
             }
+        }
+
+        /// <summary>
+        /// Reads one HTTP request (head and body) and answers it.
+        /// </summary>
+        private static string ReceiveOne(NetworkStream stream)
+        {
+            StringBuilder text = new StringBuilder();
+            byte[] buffer = new byte[4096];
+            int bodyStart = -1, length = 0;
+            while (bodyStart < 0 || text.Length < bodyStart + length)
+            {
+                int n = stream.Read(buffer, 0, buffer.Length);
+                if (n == 0) throw new IOException("closed");
+                text.Append(Encoding.UTF8.GetString(buffer, 0, n));
+                string s = text.ToString();
+                if (bodyStart < 0 && s.Contains("\r\n\r\n"))
+                {
+                    bodyStart = s.IndexOf("\r\n\r\n") + 4;
+                    string header = s.Split(new[] { "\r\n" }, StringSplitOptions.None)
+                        .First(h => h.StartsWith("Content-Length:", StringComparison.OrdinalIgnoreCase));
+                    length = int.Parse(header.Substring(15).Trim());
+                }
+            }
+            byte[] answer = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 15\r\n\r\n{\"result\":\"ok\"}");
+            stream.Write(answer, 0, answer.Length);
+            return text.ToString();
         }
 
         [Fact]
