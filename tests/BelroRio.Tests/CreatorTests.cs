@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using BelroRio.DataTools;
 using BelroRio.Dialogs;
@@ -105,7 +104,6 @@ namespace BelroRio.Tests
             PlansaCreator creator = Open<PlansaCreator>().Single();
             ListBox caiete = Find<ListBox>(creator, "listBoxCaiete");
             caiete.SelectedIndex = 0;
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(caiete, new object[] { EventArgs.Empty });
             ListBox fise = Find<ListBox>(creator, "listBoxFiseDeLucru");
             fise.SelectedIndex = 10;
             // An arrow key moves to the second workbook with no click: its worksheets replace
