@@ -285,7 +285,7 @@ namespace BelroRio.MainElementWindows
             this.Name = "EcusonCreator";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Creati fisa";
-            this.Load += new System.EventHandler(this.PictureSelector_Load);
+            this.Load += new System.EventHandler(this.EcusonCreator_Load);
             this.mainContainer.Panel1.ResumeLayout(false);
             this.mainContainer.Panel2.ResumeLayout(false);
             this.mainContainer.Panel2.PerformLayout();

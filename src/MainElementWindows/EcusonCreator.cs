@@ -14,7 +14,7 @@ namespace BelroRio.MainElementWindows
         /// earlier previews never piles up.
         /// </summary>
         private byte[] originalEcuson;
-        private LibraryReader ecusonLibraty = new LibraryReader("ecuson");
+        private LibraryReader ecusonLibrary = new LibraryReader("ecuson");
         /// <summary>
         /// Vertical pixel positions of each text line on the badge image.
         /// </summary>
@@ -39,11 +39,11 @@ namespace BelroRio.MainElementWindows
             InitializeComponent();
         }
 
-        private void PictureSelector_Load(object sender, EventArgs e)
+        private void EcusonCreator_Load(object sender, EventArgs e)
         {
-            originalEcuson = ecusonLibraty.getFile("ecuson.jpg");
+            originalEcuson = ecusonLibrary.getFile("ecuson.jpg");
 
-            previewBox.Image = ecusonLibraty.getImage("ecuson.jpg");
+            previewBox.Image = ecusonLibrary.getImage("ecuson.jpg");
 
         }
 
@@ -79,8 +79,8 @@ namespace BelroRio.MainElementWindows
             // indices still to be removed.
             for (int i = NamesListBox.SelectedIndices.Count - 1; i >= 0; i--)
             {
-                int selectedNames = NamesListBox.SelectedIndices[i];
-                NamesListBox.Items.RemoveAt(selectedNames);
+                int selectedIndex = NamesListBox.SelectedIndices[i];
+                NamesListBox.Items.RemoveAt(selectedIndex);
             }
 
             DrawAllTexts();
@@ -118,18 +118,18 @@ namespace BelroRio.MainElementWindows
 
 
            
-            Elev elevFirstName = null;
-            if (NamesListBox.Items.Count > 0) elevFirstName = NamesListBox.Items[0] as Elev;
+            Elev firstElev = null;
+            if (NamesListBox.Items.Count > 0) firstElev = NamesListBox.Items[0] as Elev;
             
-            if (elevFirstName != null)
+            if (firstElev != null)
             {
                 // The first name uses the big font and is centred with no offset. The last name
                 // below uses the small font and is shifted right by xOffset.
                 using (Font myFontMediu = new Font(fontName, bigFontSize))
                 {
-                    if (!string.IsNullOrEmpty(elevFirstName.firstName))
+                    if (!string.IsNullOrEmpty(firstElev.firstName))
                     {
-                        DrawText(myFontMediu, image, elevFirstName.firstName, 0, firstNameTextDrawY);
+                        DrawText(myFontMediu, image, firstElev.firstName, 0, firstNameTextDrawY);
                        
                     }
                 }
@@ -137,11 +137,11 @@ namespace BelroRio.MainElementWindows
 
             using (Font myFontMic = new Font(fontName, smallFontSize))
             {
-                if (elevFirstName != null)
+                if (firstElev != null)
                 {
-                    if (!string.IsNullOrEmpty(elevFirstName.lastName))
+                    if (!string.IsNullOrEmpty(firstElev.lastName))
                     {
-                        DrawText(myFontMic, image, elevFirstName.lastName, xOffset, lastNameTextDrawY);
+                        DrawText(myFontMic, image, firstElev.lastName, xOffset, lastNameTextDrawY);
                     }
                 }
                  
@@ -216,8 +216,7 @@ namespace BelroRio.MainElementWindows
 
                 textSize = TextRenderer.MeasureText(graph, numeleClaseiTextBox.Text.ToUpper(), myFont);
             }
-            float distanceFomXMargin = xOffset;
-            float textX = ((previewBox.Image.Width - textSize.Width) / 2) + distanceFomXMargin;
+            float textX = ((previewBox.Image.Width - textSize.Width) / 2) + xOffset;
             SolidBrush brush = new SolidBrush(writeColor);
             graph.DrawString(numeleClaseiTextBox.Text.ToUpper(), myFont, brush, new Point((int)textX, numeleClaseiTextDrawY));
             brush.Dispose();
