@@ -10,7 +10,7 @@ namespace BelroRio.Dialogs {
         
         // to get the size of the text
         private Graphics g;
-        private int maxFisrtNameWidth;
+        private int maxFirstNameWidth;
         private int maxLastNameWidth;
 
         // fonts
@@ -23,11 +23,11 @@ namespace BelroRio.Dialogs {
         /// TextRenderer.MeasureText returns for it, and they must exceed the width of empty text,
         /// since trimming stops only below them.
         /// </summary>
-        public AddStudentNameForm(Graphics _g, int _maxFisrtNameWidth, int _maxLastNameWidth, string _fontName, int _smallFontSize, int _bigFontSize) {
+        public AddStudentNameForm(Graphics _g, int _maxFirstNameWidth, int _maxLastNameWidth, string _fontName, int _smallFontSize, int _bigFontSize) {
             numeElev = new Elev();
                 
             g = _g;
-            maxFisrtNameWidth = _maxFisrtNameWidth;
+            maxFirstNameWidth = _maxFirstNameWidth;
             maxLastNameWidth = _maxLastNameWidth;
 
             fontName = _fontName;
@@ -70,12 +70,12 @@ namespace BelroRio.Dialogs {
         }
 
         /// <summary>
-        /// Same rule for the first name, measured at the big font against maxFisrtNameWidth.
+        /// Same rule for the first name, measured at the big font against maxFirstNameWidth.
         /// </summary>
         private void StudentFirstNameTextBox_TextChanged(object sender, EventArgs e) {
             using (var font = new Font(fontName, bigFontSize)) {
                 var size = TextRenderer.MeasureText(g, StudentFirstNameTextBox.Text.ToUpper(), font);
-                while (size.Width >= maxFisrtNameWidth) {
+                while (size.Width >= maxFirstNameWidth) {
                     StudentFirstNameTextBox.Text = StudentFirstNameTextBox.Text.Remove(StudentFirstNameTextBox.Text.Length-1);
                     StudentFirstNameTextBox.SelectionStart = StudentFirstNameTextBox.Text.Length;
                     size = TextRenderer.MeasureText(g, StudentFirstNameTextBox.Text.ToUpper(), font);
