@@ -49,10 +49,10 @@ namespace BelroRio.MainElementWindows
 
         private void PlansaCreator_Load(object sender, EventArgs e)
         {
-            this.renderPlansa();
+            this.loadFiseDeLucru();
         }
 
-        private void renderPlansa()
+        private void loadFiseDeLucru()
         {
             fiseDeLucru = new string[4][];
 
@@ -113,7 +113,7 @@ namespace BelroRio.MainElementWindows
 
         }
 
-        private void listBoxCaiete_Click(object sender, EventArgs e)
+        private void listBoxCaiete_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Runs on every change of workbook, by mouse or keyboard. An empty selection leaves
             // SelectedIndex at -1, which would break the indexing below.
@@ -183,7 +183,7 @@ namespace BelroRio.MainElementWindows
             this.listBoxCaiete.Name = "listBoxCaiete";
             this.listBoxCaiete.Size = new System.Drawing.Size(186, 173);
             this.listBoxCaiete.TabIndex = 0;
-            this.listBoxCaiete.SelectedIndexChanged += new System.EventHandler(this.listBoxCaiete_Click);
+            this.listBoxCaiete.SelectedIndexChanged += new System.EventHandler(this.listBoxCaiete_SelectedIndexChanged);
             // 
             // labelCaiete
             // 
