@@ -137,14 +137,9 @@ namespace BelroRio.DataTools
 
         public static Image ByteArrayToImage(byte[] imageSource)
         {
-            Image image = null;
-             
             // The stream is left open: GDI+ may read from it for as long as the image lives.
             MemoryStream ms = new MemoryStream(imageSource, 0, imageSource.Length);
-            ms.Position = 0;
-            image = System.Drawing.Image.FromStream(ms);
-           
-            return image;
+            return Image.FromStream(ms);
         }
 
       

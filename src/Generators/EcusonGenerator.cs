@@ -146,14 +146,14 @@ namespace BelroRio.Generators
                 // below throws.
                 Elev elev = NamesListBox.Items[i] as Elev;
 
-                using (Font myFont = new Font(this.fontName, (float)this.bigFontSize))
+                using (Font myFont = new Font(this.fontName, this.bigFontSize))
                 {
                     if (!string.IsNullOrEmpty(elev.firstName))
                     {
                         DrawText(myFont, original, elev.firstName.ToUpper(), prenumePositions[position], 0, -15);
                     }
                 }
-                using (Font myFont = new Font(this.fontName, (float)this.smallFontSize))
+                using (Font myFont = new Font(this.fontName, this.smallFontSize))
                 {
                     if (!string.IsNullOrEmpty(elev.lastName))
                     {

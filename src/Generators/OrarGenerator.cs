@@ -180,15 +180,11 @@ namespace BelroRio.Generators {
         private void DrawTimeText(Font myFont, Image original, string timeText, PointF textDrawPoint, int xOffset, int yOffset) {
             Graphics g = Graphics.FromImage(original);
 
+            float textX = textDrawPoint.X - xOffset;
+            var brush = new SolidBrush(writeColor);
 
-            // test where to put text
-            SizeF stringSize = new SizeF();
-            stringSize    = g.MeasureString(timeText, myFont);
-            float cenX    = (textDrawPoint.X - xOffset);
-            var diffBrush = new SolidBrush(writeColor);
-
-            g.DrawString(timeText, myFont, diffBrush, new Point((int) cenX, (int) textDrawPoint.Y - yOffset));
-            diffBrush.Dispose();
+            g.DrawString(timeText, myFont, brush, new Point((int) textX, (int) textDrawPoint.Y - yOffset));
+            brush.Dispose();
             g.Dispose();
         }
 

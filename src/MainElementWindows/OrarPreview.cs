@@ -124,8 +124,7 @@ namespace BelroRio.MainElementWindows
                 }
             }
 
-            string themeId;
-            themeId = Math.Max(themeBox.SelectedIndex, 0).ToString();
+            string themeId = Math.Max(themeBox.SelectedIndex, 0).ToString();
             var request = (HttpWebRequest)WebRequest.Create(dataToPhpLink);
             request.ContentType = "application/json";
             request.Method = "POST";
@@ -147,9 +146,6 @@ namespace BelroRio.MainElementWindows
                 }
 
                 var httpResponse = (HttpWebResponse)request.GetResponse();
-                if (httpResponse.StatusCode == HttpStatusCode.OK)
-                {
-                }
                 httpResponse.Close();
             }
             catch (Exception ex)
